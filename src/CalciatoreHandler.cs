@@ -232,9 +232,11 @@ public class CalciatoreHandler : MonoBehaviour
 								// holds exactly one copy of this athlete's GuadagnoAtletaXsec.
 								Soldi.guadagnoSec = Soldi.guadagnoSec + GuadagnoAtletaXsec;
 				
-								// The time bonus raised by trophies is stored back into the data
-								// object, so setAtleta can restore it later.
+								// The time bonus raised by trophies and the cost cut bought with
+								// power-ups are stored back into the data object, so setAtleta can
+								// restore them later.
 								_data.bonusTempoSbloccato = BonusTempoTrofeo;
+								_data.bonusRiduzioneCosto = (int)BonusRiduzioneCosto;
 				
 								TestoGuadagnodavisualizzare();
 

@@ -7,7 +7,7 @@ public class OneSignalPushManager : MonoBehaviour
 	// Use this for initialization
 	void Start ()
 	{
-	
+		OneSignal.Init("YOUR_ONESIGNAL_APP_ID", HandleNotification);
 	}
 
 	void Update()
@@ -29,11 +29,12 @@ public class OneSignalPushManager : MonoBehaviour
 
 	public static void sendTag(string tagName, string value)
 	{
+		OneSignal.SendTag(tagName, value);
 	}
 
 	public static void sendTags(Dictionary<string, string> tags)
 	{
-
+		OneSignal.SendTags(tags);
 	}
 
 
