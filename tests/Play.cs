@@ -5,6 +5,9 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using PlayFab;
+using PlayFab.ClientModels;
+using PlayFab.Json;
 using UnityEngine;
 using Xunit;
 
@@ -58,5 +61,22 @@ static class Play
 	public static T Get<T>(string name)
 	{
 		return GameObject.Find(name).GetComponent<T>();
+	}
+
+	/// <summary>The logged-in player's cloud save, as the game reads it.</summary>
+	public static JsonObject Save()
+	{
+		JsonObject save = null;
+		PlayFabClientAPI.GetUserData(new GetUserDataRequest(), r => save = SimpleJson.DeserializeObject<JsonObject>(DataManager.decomprimijsonString(r.Data["savegame"].Value)), null);
+		return save;
+	}
+
+	/// <summary>Changes one value of the logged-in player's cloud save.</summary>
+	public static void EditSave(string key, string value)
+	{
+		JsonObject save = Save();
+		save[key] = value;
+		var data = new Dictionary<string, string> { { "savegame", DataManager.comprimijsonString(SimpleJson.SerializeObject(save)) } };
+		PlayFabClientAPI.UpdateUserData(new UpdateUserDataRequest { Data = data }, r => { }, null);
 	}
 }
