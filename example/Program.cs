@@ -58,7 +58,7 @@ public static class Program
 
 	static GameObject Find(string name)
 	{
-		return Engine.live.Find(g => g.name == name && g.activeInHierarchy) ?? Engine.live.Find(g => g.name == name);
+		return GameObject.Find(name) ?? Engine.live.Find(g => g.name == name);
 	}
 
 	/// <summary>One line per object: hidden state, a label's text, sprites, fill and sound.</summary>
