@@ -96,7 +96,7 @@ public class CalciatoreHandler : MonoBehaviour
 				// The price of the next single level grows geometrically with the level. For
 				// example, CostoBaseAtleta 4, PotenzaAtleta 1, CoefficenteAtleta 1.07 and level 10
 				// give 4 × 10 × 1.07^10 ≈ 78.7.
-				CostoAtleta = CostoBaseAtleta * Mathf.Pow (10, PotenzaAtleta) * Mathf.Pow(CoefficenteAtleta, livelloAtleta);
+				CostoAtleta = CostoBaseAtleta * Mathf.Pow (10, PotenzaAtleta) * Math.Pow(CoefficenteAtleta, livelloAtleta);
 
 				AnimazioneInfo = GameObject.Find ("pnl_InfoHandler");
 
@@ -106,7 +106,7 @@ public class CalciatoreHandler : MonoBehaviour
 				// reset to livelloAtleta before each sum.
 				for (int i=1; i<=10; i++)
 				{		
-						CostoAtleta10 = CostoAtleta10 + (CostoBaseAtleta * Mathf.Pow (10, PotenzaAtleta) * Mathf.Pow (CoefficenteAtleta, livellopartenza));
+						CostoAtleta10 = CostoAtleta10 + (CostoBaseAtleta * Mathf.Pow (10, PotenzaAtleta) * Math.Pow (CoefficenteAtleta, livellopartenza));
 						livellopartenza = livellopartenza + 1;            
 				}
 
@@ -115,7 +115,7 @@ public class CalciatoreHandler : MonoBehaviour
 				// the next 99.
 				for (int i=1; i<=100; i++)
 				{		
-						CostoAtleta100 = CostoAtleta100 + (CostoBaseAtleta * Mathf.Pow (10, PotenzaAtleta) * Mathf.Pow (CoefficenteAtleta, livellopartenza));
+						CostoAtleta100 = CostoAtleta100 + (CostoBaseAtleta * Mathf.Pow (10, PotenzaAtleta) * Math.Pow (CoefficenteAtleta, livellopartenza));
 						livellopartenza = livellopartenza + 1;            
 				}
 		}
@@ -182,7 +182,7 @@ public class CalciatoreHandler : MonoBehaviour
 										livellopartenza = livelloAtleta;
 										for (int i=1; i<=10; i++)
 										{		
-												CostoAtleta10 = CostoAtleta10 + (CostoBaseAtleta * Mathf.Pow (10, PotenzaAtleta) * Mathf.Pow (CoefficenteAtleta, livellopartenza));
+												CostoAtleta10 = CostoAtleta10 + (CostoBaseAtleta * Mathf.Pow (10, PotenzaAtleta) * Math.Pow (CoefficenteAtleta, livellopartenza));
 												livellopartenza = livellopartenza + 1;            
 										}
 										CostoAtletaTasto = CostoAtleta10 / BonusRiduzioneCosto;
@@ -196,7 +196,7 @@ public class CalciatoreHandler : MonoBehaviour
 										livellopartenza = livelloAtleta;
 										for (int i=1; i<=100; i++)
 										{		
-												CostoAtleta100 = CostoAtleta100 + (CostoBaseAtleta * Mathf.Pow (10, PotenzaAtleta) * Mathf.Pow (CoefficenteAtleta, livellopartenza));
+												CostoAtleta100 = CostoAtleta100 + (CostoBaseAtleta * Mathf.Pow (10, PotenzaAtleta) * Math.Pow (CoefficenteAtleta, livellopartenza));
 												livellopartenza = livellopartenza + 1;            
 										}
 										CostoAtletaTasto = CostoAtleta100 / BonusRiduzioneCosto;
@@ -457,7 +457,7 @@ public class CalciatoreHandler : MonoBehaviour
 				}
 				else
 				{
-						NumeroCifre = GuadagnoAtleta.ToString().Split('.')[0].Length;
+						NumeroCifre = GuadagnoAtleta.ToString(System.Globalization.CultureInfo.InvariantCulture).Split('.')[0].Length;
 
 						// A 15-digit integer part is looked up under key 13 instead.
 						if (NumeroCifre == 15)
@@ -492,7 +492,7 @@ public class CalciatoreHandler : MonoBehaviour
 				}
 				else
 				{
-						NumeroCifre = CostoAtletaTasto.ToString().Split('.')[0].Length;
+						NumeroCifre = CostoAtletaTasto.ToString(System.Globalization.CultureInfo.InvariantCulture).Split('.')[0].Length;
 
 						if (NumeroCifre == 15)
 						{
@@ -688,7 +688,7 @@ public class CalciatoreHandler : MonoBehaviour
 				GuadagnoPreTifosi = GuadagnoBaseAtleta * Mathf.Pow (10, PotenzaAtleta) * _data.LivelloAtleta * _data.AtletaBonusPowerUp  * _data.AtletaBonusTrofeo * Soldi.MoltiplicatoreTeam * Soldi.MoltiplicatoreInApp * Soldi.MoltiplicatoreAltreApp;
 				GuadagnoAtleta = GuadagnoPreTifosi + ((GuadagnoPreTifosi/100) * Soldi.numeroBonusTifosi * Soldi.numeroTifosiAttivato);
 				
-				CostoAtleta = CostoBaseAtleta * Mathf.Pow (10, PotenzaAtleta) * Mathf.Pow(CoefficenteAtleta, livelloAtleta);
+				CostoAtleta = CostoBaseAtleta * Mathf.Pow (10, PotenzaAtleta) * Math.Pow(CoefficenteAtleta, livelloAtleta);
 				
 				TestoCostodaVisualizzare();
 			}
@@ -699,14 +699,14 @@ public class CalciatoreHandler : MonoBehaviour
 				livellopartenza = livelloAtleta;
 				for (int i=1; i<=10; i++)
 				{		
-						CostoAtleta10 = CostoAtleta10 + (CostoBaseAtleta * Mathf.Pow (10, PotenzaAtleta) * Mathf.Pow (CoefficenteAtleta, livellopartenza));
+						CostoAtleta10 = CostoAtleta10 + (CostoBaseAtleta * Mathf.Pow (10, PotenzaAtleta) * Math.Pow (CoefficenteAtleta, livellopartenza));
 						livellopartenza = livellopartenza + 1;            
 				}
 		
 				livellopartenza = livelloAtleta;
 				for (int i=1; i<=100; i++)
 				{		
-						CostoAtleta100 = CostoAtleta100 + (CostoBaseAtleta * Mathf.Pow (10, PotenzaAtleta) * Mathf.Pow (CoefficenteAtleta, livellopartenza));
+						CostoAtleta100 = CostoAtleta100 + (CostoBaseAtleta * Mathf.Pow (10, PotenzaAtleta) * Math.Pow (CoefficenteAtleta, livellopartenza));
 						livellopartenza = livellopartenza + 1;            
 				}
 		}
@@ -869,7 +869,7 @@ public class CalciatoreHandler : MonoBehaviour
 
 										TestoGuadagnodavisualizzare();
 
-										CostoAtleta = CostoBaseAtleta * Mathf.Pow (10, PotenzaAtleta) * Mathf.Pow(CoefficenteAtleta, livelloAtleta);
+										CostoAtleta = CostoBaseAtleta * Mathf.Pow (10, PotenzaAtleta) * Math.Pow(CoefficenteAtleta, livelloAtleta);
 
 										TestoCostodaVisualizzare();
 								}
@@ -878,14 +878,14 @@ public class CalciatoreHandler : MonoBehaviour
 						livellopartenza = livelloAtleta;
 						for (int i=1; i<=10; i++)
 						{		
-								CostoAtleta10 = CostoAtleta10 + (CostoBaseAtleta * Mathf.Pow (10, PotenzaAtleta) * Mathf.Pow (CoefficenteAtleta, livellopartenza));
+								CostoAtleta10 = CostoAtleta10 + (CostoBaseAtleta * Mathf.Pow (10, PotenzaAtleta) * Math.Pow (CoefficenteAtleta, livellopartenza));
 								livellopartenza = livellopartenza + 1;            
 						}
 		
 						livellopartenza = livelloAtleta;
 						for (int i=1; i<=100; i++)
 						{		
-								CostoAtleta100 = CostoAtleta100 + (CostoBaseAtleta * Mathf.Pow (10, PotenzaAtleta) * Mathf.Pow (CoefficenteAtleta, livellopartenza));
+								CostoAtleta100 = CostoAtleta100 + (CostoBaseAtleta * Mathf.Pow (10, PotenzaAtleta) * Math.Pow (CoefficenteAtleta, livellopartenza));
 								livellopartenza = livellopartenza + 1;            
 						}
 				}
@@ -1049,7 +1049,7 @@ public class CalciatoreHandler : MonoBehaviour
 
 										TestoGuadagnodavisualizzare();
 
-										CostoAtleta = CostoBaseAtleta * Mathf.Pow (10, PotenzaAtleta) * Mathf.Pow(CoefficenteAtleta, livelloAtleta);
+										CostoAtleta = CostoBaseAtleta * Mathf.Pow (10, PotenzaAtleta) * Math.Pow(CoefficenteAtleta, livelloAtleta);
 
 										TestoCostodaVisualizzare();
 								}
@@ -1058,14 +1058,14 @@ public class CalciatoreHandler : MonoBehaviour
 						livellopartenza = livelloAtleta;
 						for (int i=1; i<=10; i++)
 						{		
-								CostoAtleta10 = CostoAtleta10 + (CostoBaseAtleta * Mathf.Pow (10, PotenzaAtleta) * Mathf.Pow (CoefficenteAtleta, livellopartenza));
+								CostoAtleta10 = CostoAtleta10 + (CostoBaseAtleta * Mathf.Pow (10, PotenzaAtleta) * Math.Pow (CoefficenteAtleta, livellopartenza));
 								livellopartenza = livellopartenza + 1;            
 						}
 		
 						livellopartenza = livelloAtleta;
 						for (int i=1; i<=100; i++)
 						{		
-								CostoAtleta100 = CostoAtleta100 + (CostoBaseAtleta * Mathf.Pow (10, PotenzaAtleta) * Mathf.Pow (CoefficenteAtleta, livellopartenza));
+								CostoAtleta100 = CostoAtleta100 + (CostoBaseAtleta * Mathf.Pow (10, PotenzaAtleta) * Math.Pow (CoefficenteAtleta, livellopartenza));
 								livellopartenza = livellopartenza + 1;            
 						}
 				}

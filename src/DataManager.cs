@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using Heyzap;
 using Ionic.Zip;
@@ -325,18 +326,18 @@ public class DataManager : MonoBehaviour
 			data._ID = int.Parse (tokenDict ["id"]);
 			data.nomeAtleta = tokenDict ["nomeatleta"];
 			data.iconaAtleta = tokenDict ["iconaatleta"];
-			// int/float/double.Parse use the current culture, so a device locale with a decimal
-			// comma can read "1.5" differently or throw.
+			// Decimal values are read with the invariant culture, as the table writes "1.5" with a
+			// point whatever the device locale.
 			data.GuadagnoBaseAtleta = int.Parse (tokenDict ["guadagnobaseatleta"]);
 			data.GuadagnoAtleta = int.Parse (tokenDict ["guadagnoatleta"]);
-			data.PotenzaGuadagnoCosto = float.Parse (tokenDict ["potenzaguadagnocosto"]);
+			data.PotenzaGuadagnoCosto = float.Parse (tokenDict ["potenzaguadagnocosto"], CultureInfo.InvariantCulture);
 			data.LivelloAtleta = int.Parse (tokenDict ["livelloatleta"]);
-			data.CoefficenteAtleta = float.Parse  (tokenDict ["coefficenteatleta"]);
+			data.CoefficenteAtleta = float.Parse  (tokenDict ["coefficenteatleta"], CultureInfo.InvariantCulture);
 			data.CostoBaseAtleta = int.Parse (tokenDict ["costobaseatleta"]);
 			data.MoltiplicatoreAtleta = int.Parse (tokenDict ["moltiplicatoreatleta"]);
-			data.TempoInizialeAtleta = float.Parse (tokenDict ["tempoinizialeatleta"]);
+			data.TempoInizialeAtleta = float.Parse (tokenDict ["tempoinizialeatleta"], CultureInfo.InvariantCulture);
 			data.AtletaBonusPowerUp = int.Parse (tokenDict ["atletabonuspowerup"]);
-			data.AtletaBonusTrofeo= float.Parse (tokenDict ["atletabonustrofeo"]);
+			data.AtletaBonusTrofeo= float.Parse (tokenDict ["atletabonustrofeo"], CultureInfo.InvariantCulture);
 			data.AtletaBonusTifosi = int.Parse (tokenDict ["atletabonustifosi"]);
 
 			AtletaData.objectList [data._ID.ToString ()] = data;
@@ -396,13 +397,13 @@ public class DataManager : MonoBehaviour
 			data.TestoPowerUp = tokenDict["testopowerup"];
 			data.target = tokenDict["target"];
 			data.CifraCostoPowerUp = int.Parse(tokenDict["cifracostopowerup"]);
-			data.PotenzaPowerUp = double.Parse(tokenDict["potenzapowerup"]);
+			data.PotenzaPowerUp = double.Parse(tokenDict["potenzapowerup"], CultureInfo.InvariantCulture);
 			data.BonusPowerUp= int.Parse(tokenDict["bonuspowerup"]);
 			data.BonusInvestitoriPowerUp = int.Parse(tokenDict["bonusinvestitoripowerup"]);
 			data.ModificatoreBonus = int.Parse(tokenDict["modificatorebonus"]);
-			data.ModificatorePotenzaCosto = float.Parse(tokenDict["modificatorepotenzacosto"]);
+			data.ModificatorePotenzaCosto = float.Parse(tokenDict["modificatorepotenzacosto"], CultureInfo.InvariantCulture);
 			data.BonusPowerUpBase = int.Parse(tokenDict["bonuspowerupbase"]);
-			data.PotenzaPowerUpBase = double.Parse(tokenDict["potenzapowerupbase"]);
+			data.PotenzaPowerUpBase = double.Parse(tokenDict["potenzapowerupbase"], CultureInfo.InvariantCulture);
 
 
 
@@ -455,22 +456,22 @@ public class DataManager : MonoBehaviour
 			data.iconaTrofeo = tokenDict ["iconatrofeo"];
 			data.targetTrofeo =(tokenDict ["targettrofeo"]);
 			data.limiteTrofeo1 = int.Parse (tokenDict ["limitetrofeo1"]);
-			data.BonusTrofeo1 = float.Parse (tokenDict ["bonustrofeo1"]);
-			data.BonusTrofeoTempo1 = float.Parse(tokenDict ["bonustrofeotempo1"]);
+			data.BonusTrofeo1 = float.Parse (tokenDict ["bonustrofeo1"], CultureInfo.InvariantCulture);
+			data.BonusTrofeoTempo1 = float.Parse(tokenDict ["bonustrofeotempo1"], CultureInfo.InvariantCulture);
 			data.limiteTrofeo2 = int.Parse (tokenDict ["limitetrofeo2"]);
-			data.BonusTrofeo2 = float.Parse (tokenDict ["bonustrofeo2"]);
-			data.BonusTrofeoTempo2 = float.Parse(tokenDict ["bonustrofeotempo2"]);
+			data.BonusTrofeo2 = float.Parse (tokenDict ["bonustrofeo2"], CultureInfo.InvariantCulture);
+			data.BonusTrofeoTempo2 = float.Parse(tokenDict ["bonustrofeotempo2"], CultureInfo.InvariantCulture);
 			data.limiteTrofeo3 = int.Parse (tokenDict ["limitetrofeo3"]);
-			data.BonusTrofeo3 = float.Parse (tokenDict ["bonustrofeo3"]);
-			data.BonusTrofeoTempo3 = float.Parse(tokenDict ["bonustrofeotempo3"]);
+			data.BonusTrofeo3 = float.Parse (tokenDict ["bonustrofeo3"], CultureInfo.InvariantCulture);
+			data.BonusTrofeoTempo3 = float.Parse(tokenDict ["bonustrofeotempo3"], CultureInfo.InvariantCulture);
 			data.DifferenzialeBonus3 = int.Parse (tokenDict ["differenzialebonus3"]);
 			data.limiteTrofeo4 = int.Parse (tokenDict ["limitetrofeo4"]);
-			data.BonusTrofeo4 = float.Parse (tokenDict ["bonustrofeo4"]);
-			data.BonusTrofeoTempo4 = float.Parse (tokenDict ["bonustrofeotempo4"]);
+			data.BonusTrofeo4 = float.Parse (tokenDict ["bonustrofeo4"], CultureInfo.InvariantCulture);
+			data.BonusTrofeoTempo4 = float.Parse (tokenDict ["bonustrofeotempo4"], CultureInfo.InvariantCulture);
 			data.DifferenzialeBonus4 = int.Parse (tokenDict ["differenzialebonus4"]);
 			data.limiteTrofeo5 = int.Parse (tokenDict ["limitetrofeo5"]);
-			data.BonusTrofeo5 = float.Parse (tokenDict ["bonustrofeo5"]);
-			data.BonusTrofeoTempo5 = float.Parse(tokenDict ["bonustrofeotempo5"]);
+			data.BonusTrofeo5 = float.Parse (tokenDict ["bonustrofeo5"], CultureInfo.InvariantCulture);
+			data.BonusTrofeoTempo5 = float.Parse(tokenDict ["bonustrofeotempo5"], CultureInfo.InvariantCulture);
 			data.DifferenzialeBonus5 = int.Parse (tokenDict ["differenzialebonus5"]);
 			data.testoBonusTrofeo= (tokenDict ["testobonustrofeo"]);
 			data.testoLimiteTrofeo =(tokenDict ["testolimitetrofeo"]);
@@ -589,13 +590,13 @@ public class DataManager : MonoBehaviour
 			data.targetBonusTifosi =(tokenDict ["targetbonustifosi"]);
 			data.tipologiaBonusTifosi=(tokenDict ["tipologiabonustifosi"]);
 			data.CifraCostoTifosi = int.Parse(tokenDict ["cifracostobonustifosi"]);
-			data.PotenzaCostoBonusTifosi = double.Parse(tokenDict ["potenzacostobonustifosi"]);
-			data.modificatorePotenzaCostoBonusTifosi = float.Parse(tokenDict ["modificatorepotenzacostotifosi"]);
+			data.PotenzaCostoBonusTifosi = double.Parse(tokenDict ["potenzacostobonustifosi"], CultureInfo.InvariantCulture);
+			data.modificatorePotenzaCostoBonusTifosi = float.Parse(tokenDict ["modificatorepotenzacostotifosi"], CultureInfo.InvariantCulture);
 			data.CifraBonusFornitoTifosi = int.Parse(tokenDict ["cifrabonusfornitotifosi"]);
 			data.modificatoreCifraBonusFornitoTifosi = int.Parse(tokenDict ["modificatorecifrabonusfornitotifosi"]);
 			data.nomeGiocatoreBonus = tokenDict ["nomegiocatorebonus"];
 			data.CifraBonusFornitoTifosiBase = int.Parse(tokenDict ["cifrabonusfornitotifosibase"]);
-			data.PotenzaCostoBonusTifosiBase = double.Parse(tokenDict ["potenzacostobonustifosibase"]);
+			data.PotenzaCostoBonusTifosiBase = double.Parse(tokenDict ["potenzacostobonustifosibase"], CultureInfo.InvariantCulture);
 
 
 

@@ -98,8 +98,7 @@ public class GestorePowerUp : MonoBehaviour {
 	
 	public void CompraPotenziamento(){
 
-		// The comparison is strict, so a balance exactly equal to the cost cannot buy.
-		if(Soldi.soldi>Costo)
+		if(Soldi.soldi>=Costo)
         {
 			Soldi.soldi-=Costo; 
 	        // Player power-ups apply to every listed player whose ID string matches target; the
@@ -170,7 +169,7 @@ public class GestorePowerUp : MonoBehaviour {
 	      NumeroCifrePW=int.Parse(Costo.ToString().Split('+')[1]);
 	   }else
 	   {
-          NumeroCifrePW=Costo.ToString().Split('.')[0].Length ;
+          NumeroCifrePW=Costo.ToString(System.Globalization.CultureInfo.InvariantCulture).Split('.')[0].Length ;
 		if(NumeroCifrePW == 15)
 		{
 			NumeroCifrePW = 13;

@@ -114,7 +114,7 @@ public class GestoreTifosi : MonoBehaviour {
 	      NumeroCifreTifosi=int.Parse(CostoTifosi.ToString().Split('+')[1]);
 	   }else
 	   {
-          NumeroCifreTifosi=CostoTifosi.ToString().Split('.')[0].Length ;
+          NumeroCifreTifosi=CostoTifosi.ToString(System.Globalization.CultureInfo.InvariantCulture).Split('.')[0].Length ;
 		  if(NumeroCifreTifosi == 15)
 		  {
 			  NumeroCifreTifosi = 13;
@@ -141,7 +141,7 @@ public class GestoreTifosi : MonoBehaviour {
 	
 	public void compraBonusTifosi()
 	{
-		if(Soldi.numeroTifosiAttivato>CostoTifosi)
+		if(Soldi.numeroTifosiAttivato>=CostoTifosi)
         {
 			Soldi.numeroTifosiAttivato-=CostoTifosi; 
 	        // Each matching player gets the current bonus, and the bonus step grows once for every

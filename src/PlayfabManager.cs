@@ -45,7 +45,7 @@ public class PlayfabManager : MonoBehaviour {
 			CustomId = SystemInfo.deviceUniqueIdentifier};
 		PlayFabClientAPI.LoginWithCustomID(request, result =>
 			{
-				Debug.Log("Got PlayFabID: " + PlayFabId);
+				Debug.Log("Got PlayFabID: " + result.PlayFabId);
 				PlayFabId = result.PlayFabId;
 
 				if (result.NewlyCreated) {
@@ -65,6 +65,7 @@ public class PlayfabManager : MonoBehaviour {
 			{
 				Debug.Log("Error logging in player with custom ID:");
 				Debug.Log(error.ErrorMessage);
+				LoaderScreen.SetActive (false);
 			}
 		);
 	}
@@ -128,7 +129,7 @@ public class PlayfabManager : MonoBehaviour {
 				PlayerData tmpPlayerData = DataManager.Instance.playerData;
 				if (result.AccountInfo.Username != null)
 				{
-					tmpPlayerData.name = result.AccountInfo.Username;
+					tmpPlayerData.playerName = result.AccountInfo.Username;
 					tmpPlayerData.playerId = result.AccountInfo.PlayFabId;
 				}
 				// This is set whenever AccountInfo exists, even when Username is null.

@@ -1,6 +1,7 @@
 using UnityEngine;
 using System.Collections.Generic;
 using System;
+using System.Globalization;
 
 /// <summary>
 /// Builds, uploads and restores the player's progress as one compressed JSON string under the
@@ -49,21 +50,22 @@ public class SaveGameManager : MonoBehaviour {
 			
 			// Every key must be present in the save; a missing key or a null value throws, leaving
 			// earlier fields already overwritten.
-			Soldi.soldi = double.Parse(jsonResult["soldi"].ToString());
-			Soldi.soldiguadagnatisessione = double.Parse(jsonResult["soldisessione"].ToString());
-			Soldi.soldiguadagnatiTot = double.Parse(jsonResult["soldiguadagnatitot"].ToString());
+			Soldi.soldi = double.Parse(jsonResult["soldi"].ToString(), CultureInfo.InvariantCulture);
+			Soldi.soldiguadagnatisessione = double.Parse(jsonResult["soldisessione"].ToString(), CultureInfo.InvariantCulture);
+			Soldi.soldiguadagnatiTot = double.Parse(jsonResult["soldiguadagnatitot"].ToString(), CultureInfo.InvariantCulture);
 			CompraHard.HardNumero = int.Parse(jsonResult["numerohard"].ToString());
 			Soldi.MoltiplicatoreInApp = int.Parse(jsonResult["moltiplicatoreinapp"].ToString());
-			Soldi.numeroTifosiAttivato = double.Parse(jsonResult["numerotifosiattivato"].ToString());
-			TifosiHandler.NumeroTifosi = double.Parse(jsonResult["numerotifosidaattivare"].ToString());
+			Soldi.numeroTifosiAttivato = double.Parse(jsonResult["numerotifosiattivato"].ToString(), CultureInfo.InvariantCulture);
+			TifosiHandler.NumeroTifosi = double.Parse(jsonResult["numerotifosidaattivare"].ToString(), CultureInfo.InvariantCulture);
 			Soldi.numeroBonusTifosi = int.Parse(jsonResult["numerobonustifosi"].ToString());
 			Soldi.MoltiplicatoreTeam = int.Parse(jsonResult["moltiplicatoreteam"].ToString());
 			GestoreAds.KaboomScaricato = bool.Parse(jsonResult["kaboomscaricato"].ToString());
 			Soldi.MoltiplicatoreAltreApp = int.Parse(jsonResult["moltiplicatorealtreapp"].ToString());
 			GestioneTutorial.PrimoAccesso = bool.Parse(jsonResult["primoaccesso"].ToString());
-			// Parsed with the current culture, matching how SaveGame writes it with DateTime.Now.
-			dataultimoaccesso = DateTime.Parse(jsonResult["dataultimoaccesso"].ToString());
-			Soldi.guadagnoSec = double.Parse(jsonResult["guadagnosec"].ToString());
+			// Parsed with the invariant culture, as SaveGame writes it, so a change of device
+			// language between two starts still reads the save.
+			dataultimoaccesso = DateTime.Parse(jsonResult["dataultimoaccesso"].ToString(), CultureInfo.InvariantCulture);
+			Soldi.guadagnoSec = double.Parse(jsonResult["guadagnosec"].ToString(), CultureInfo.InvariantCulture);
 
 
 			// Ids in the save must already exist in PowerUpData.objectList, otherwise the
@@ -72,7 +74,7 @@ public class SaveGameManager : MonoBehaviour {
 			for(int i = 0; i < powerup.Count; i++){
 				PlayFab.Json.JsonObject powerupitem = powerup[i] as PlayFab.Json.JsonObject;
 				PowerUpData.objectList[ powerupitem["pwid"].ToString() ].BonusPowerUp = int.Parse(powerupitem["moltiplicatorepowerupdasbloccare"].ToString());
-				PowerUpData.objectList[ powerupitem["pwid"].ToString() ].PotenzaPowerUp = double.Parse(powerupitem["potenzapowerup"].ToString());
+				PowerUpData.objectList[ powerupitem["pwid"].ToString() ].PotenzaPowerUp = double.Parse(powerupitem["potenzapowerup"].ToString(), CultureInfo.InvariantCulture);
 			}
 				
 
@@ -82,7 +84,7 @@ public class SaveGameManager : MonoBehaviour {
 			for(int i = 0; i < tifosi.Count; i++){
 				PlayFab.Json.JsonObject tifositem = tifosi[i] as PlayFab.Json.JsonObject;
 				TifosiData.objectList[ tifositem["tsid"].ToString() ].CifraBonusFornitoTifosi = int.Parse(tifositem["bonustifosidasbloccare"].ToString());
-				TifosiData.objectList[ tifositem["tsid"].ToString() ].PotenzaCostoBonusTifosi = double.Parse(tifositem["potenzacostobonustifosi"].ToString());
+				TifosiData.objectList[ tifositem["tsid"].ToString() ].PotenzaCostoBonusTifosi = double.Parse(tifositem["potenzacostobonustifosi"].ToString(), CultureInfo.InvariantCulture);
 			}
 
 
@@ -93,9 +95,9 @@ public class SaveGameManager : MonoBehaviour {
 				AtletaData.objectList[ atletaitem["atid"].ToString() ].AtletaBonusPowerUp = int.Parse(atletaitem["moltiplicatorepowerupattivato"].ToString());
 				AtletaData.objectList[ atletaitem["atid"].ToString() ].bonusRiduzioneCosto = int.Parse(atletaitem["bonusriduzionecosto"].ToString());
 				AtletaData.objectList[ atletaitem["atid"].ToString() ].AtletaBonusTifosi = int.Parse(atletaitem["moltiplicatoretifosi"].ToString());
-				AtletaData.objectList[ atletaitem["atid"].ToString() ].AtletaBonusTrofeo = int.Parse(atletaitem["molteplicatoretrofei"].ToString());
-				AtletaData.objectList[ atletaitem["atid"].ToString() ].livellotrofeidasbloccare = float.Parse(atletaitem["livellotrofeidasbloccare"].ToString());
-				AtletaData.objectList[ atletaitem["atid"].ToString() ].bonusTempoSbloccato = float.Parse(atletaitem["bonustemposbloccato"].ToString());
+				AtletaData.objectList[ atletaitem["atid"].ToString() ].AtletaBonusTrofeo = float.Parse(atletaitem["molteplicatoretrofei"].ToString(), CultureInfo.InvariantCulture);
+				AtletaData.objectList[ atletaitem["atid"].ToString() ].livellotrofeidasbloccare = float.Parse(atletaitem["livellotrofeidasbloccare"].ToString(), CultureInfo.InvariantCulture);
+				AtletaData.objectList[ atletaitem["atid"].ToString() ].bonusTempoSbloccato = float.Parse(atletaitem["bonustemposbloccato"].ToString(), CultureInfo.InvariantCulture);
 			}
 
 
@@ -132,22 +134,22 @@ public class SaveGameManager : MonoBehaviour {
 		
 		
 		Dictionary<string, object> jsonsave = new Dictionary<string, object>();
-		// Numbers are formatted with the current culture, so the same culture is needed when
-		// parsing them back.
-		jsonsave ["soldi"] = "" + Soldi.soldi;
-		jsonsave ["soldisessione"] = "" + Soldi.soldiguadagnatisessione;
-		jsonsave ["soldiguadagnatitot"] = "" + Soldi.soldiguadagnatiTot;
+		// Decimal numbers and the date are formatted with the invariant culture, which
+		// parseLoadGame reads back whatever the device culture is then.
+		jsonsave ["soldi"] = Soldi.soldi.ToString(CultureInfo.InvariantCulture);
+		jsonsave ["soldisessione"] = Soldi.soldiguadagnatisessione.ToString(CultureInfo.InvariantCulture);
+		jsonsave ["soldiguadagnatitot"] = Soldi.soldiguadagnatiTot.ToString(CultureInfo.InvariantCulture);
 		jsonsave ["numerohard"] = "" + CompraHard.HardNumero;
 		jsonsave ["moltiplicatoreinapp"] = "" + Soldi.MoltiplicatoreInApp;
-		jsonsave ["numerotifosiattivato"] = "" + Soldi.numeroTifosiAttivato;
-		jsonsave ["numerotifosidaattivare"] = "" + TifosiHandler.NumeroTifosi;
+		jsonsave ["numerotifosiattivato"] = Soldi.numeroTifosiAttivato.ToString(CultureInfo.InvariantCulture);
+		jsonsave ["numerotifosidaattivare"] = TifosiHandler.NumeroTifosi.ToString(CultureInfo.InvariantCulture);
 		jsonsave ["numerobonustifosi"] = "" + Soldi.numeroBonusTifosi;
 		jsonsave ["moltiplicatoreteam"] = "" + Soldi.MoltiplicatoreTeam;
 		jsonsave ["kaboomscaricato"] = "" + GestoreAds.KaboomScaricato;
 		jsonsave ["moltiplicatorealtreapp"] = "" + Soldi.MoltiplicatoreAltreApp;
 		jsonsave ["primoaccesso"] = "" + GestioneTutorial.PrimoAccesso;
-		jsonsave ["dataultimoaccesso"] = "" + DateTime.Now;
-		jsonsave ["guadagnosec"] = "" + Soldi.guadagnoSec;
+		jsonsave ["dataultimoaccesso"] = DateTime.Now.ToString(CultureInfo.InvariantCulture);
+		jsonsave ["guadagnosec"] = Soldi.guadagnoSec.ToString(CultureInfo.InvariantCulture);
 
 
 
@@ -161,7 +163,7 @@ public class SaveGameManager : MonoBehaviour {
 			Dictionary<string, object> jsonpowerup = new Dictionary<string, object>();
 			jsonpowerup.Add ("pwid", "" + po._ID);
 			jsonpowerup.Add ("moltiplicatorepowerupdasbloccare", "" + po.BonusPowerUp);
-			jsonpowerup.Add ("potenzapowerup", "" + po.PotenzaPowerUp);
+			jsonpowerup.Add ("potenzapowerup", po.PotenzaPowerUp.ToString(CultureInfo.InvariantCulture));
 			powerUpArray.Add(jsonpowerup);
 		}
 		jsonsave["powerUp"] = powerUpArray;
@@ -174,7 +176,7 @@ public class SaveGameManager : MonoBehaviour {
 			Dictionary<string, object> jsontifosiBonus = new Dictionary<string, object>();
 			jsontifosiBonus.Add ("tsid", "" + ts._ID);
 			jsontifosiBonus.Add ("bonustifosidasbloccare", "" + ts.CifraBonusFornitoTifosi);
-			jsontifosiBonus.Add ("potenzacostobonustifosi", "" + ts.PotenzaCostoBonusTifosi);
+			jsontifosiBonus.Add ("potenzacostobonustifosi", ts.PotenzaCostoBonusTifosi.ToString(CultureInfo.InvariantCulture));
 			tifosiBonusArray.Add(jsontifosiBonus);
 		}
 		jsonsave["bonusTifosi"] = tifosiBonusArray;
@@ -189,9 +191,9 @@ public class SaveGameManager : MonoBehaviour {
 			jsonatleti.Add ("moltiplicatorepowerupattivato", "" + at.AtletaBonusPowerUp);
 			jsonatleti.Add ("bonusriduzionecosto", "" + at.bonusRiduzioneCosto);
 			jsonatleti.Add ("moltiplicatoretifosi", "" + at.AtletaBonusTifosi);
-			jsonatleti.Add ("molteplicatoretrofei", "" + at.AtletaBonusTrofeo);
-			jsonatleti.Add ("livellotrofeidasbloccare", "" + at.livellotrofeidasbloccare);
-			jsonatleti.Add ("bonustemposbloccato", "" + at.bonusTempoSbloccato);
+			jsonatleti.Add ("molteplicatoretrofei", at.AtletaBonusTrofeo.ToString(CultureInfo.InvariantCulture));
+			jsonatleti.Add ("livellotrofeidasbloccare", at.livellotrofeidasbloccare.ToString(CultureInfo.InvariantCulture));
+			jsonatleti.Add ("bonustemposbloccato", at.bonusTempoSbloccato.ToString(CultureInfo.InvariantCulture));
 			atletiArray.Add(jsonatleti);
 		}
 		jsonsave["atleti"] = atletiArray;

@@ -2,6 +2,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -25,11 +26,12 @@ static class Play
 	static List<(FieldInfo field, object value)> first;
 
 	/// <summary>
-	/// A new start of the program on that device: every static back to its first value, and every
-	/// collection a static starts with empty again.
+	/// A new start of the program on that device, in its culture (invariant by default): every
+	/// static back to its first value, and every collection a static starts with empty again.
 	/// </summary>
-	public static void Start(string device)
+	public static void Start(string device, string culture = "")
 	{
+		CultureInfo.CurrentCulture = new CultureInfo(culture);
 		first ??= typeof(Soldi).Assembly.GetTypes().Concat(typeof(Program).Assembly.GetTypes()).Where(t => !t.ContainsGenericParameters)
 			.SelectMany(t => t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
 			.Where(f => !f.IsLiteral && !f.IsInitOnly).Select(f => (f, f.GetValue(null))).ToList();
@@ -41,9 +43,9 @@ static class Play
 	}
 
 	/// <summary>A start that logs in and reaches scene 1.</summary>
-	public static void Login(string device)
+	public static void Login(string device, string culture = "")
 	{
-		Start(device);
+		Start(device, culture);
 		Run("tap PlayfabManager logInToPLayfab", "wait 2");
 	}
 

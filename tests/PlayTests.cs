@@ -28,6 +28,16 @@ public class PlayTests
 	}
 
 	[Fact]
+	public void ThePayoutLabelCountsTheDigitsBeforeTheDecimalCommaOfItsDevice()
+	{
+		Play.Login(Play.NewDevice(), "it-IT");
+		Soldi.numeroBonusTifosi = 5;
+		Soldi.numeroTifosiAttivato = 1;
+
+		Assert.Contains("TestoGuadagno \"$1,05 \"", Play.Run("tap GestioneTutorial ChiudiTutorial", "show Giocatore1"));
+	}
+
+	[Fact]
 	public void LevelUpActivatesAnAthleteOnlyWithEnoughMoney()
 	{
 		Play.Login(Play.NewDevice());
@@ -56,6 +66,19 @@ public class PlayTests
 		Assert.Equal(Prezzi(11, 100, 4, 1.07f), Atleta(1).CostoAtletaTasto, 1e-3 * Atleta(1).CostoAtletaTasto);
 		Play.Run("tap Soldi CambiaMoltiplicatoreAcquisti");
 		Assert.Equal(1, Soldi.MoltiplicatoreAcquistiAbilitato);
+	}
+
+	[Fact]
+	public void AnAthleteKeepsBuyingAHundredLevelsPastSeveralHundred()
+	{
+		Play.Login(Play.NewDevice());
+		Soldi.soldi = 1e100;
+		Play.Run("tap Soldi CambiaMoltiplicatoreAcquisti", "tap Soldi CambiaMoltiplicatoreAcquisti");
+
+		Play.Run(Enumerable.Repeat("tap Giocatore2 LevelUp", 8).ToArray());
+
+		Assert.Equal(701, AtletaData.objectList["2"].LivelloAtleta);
+		Assert.Equal(Prezzi(701, 100, 60, 1.15f), Atleta(2).CostoAtletaTasto, 1e-3 * Atleta(2).CostoAtletaTasto);
 	}
 
 	[Fact]
@@ -101,7 +124,7 @@ public class PlayTests
 	public void PowerUpsCostMoneyAndRaiseTheirTargets()
 	{
 		Play.Login(Play.NewDevice());
-		Soldi.soldi = 100;
+		Soldi.soldi = 99;
 		Play.Run("tap PowerUp1 CompraPotenziamento");
 		Assert.Equal(1, AtletaData.objectList["1"].AtletaBonusPowerUp);
 

@@ -1,25 +1,44 @@
 using System;
+using System.Globalization;
+using System.Linq;
 using Xunit;
 
 public class SaveTests
 {
 	[Fact]
-	public void TheCloudSaveEvery30SecondsRestoresMoneyLevelsAndPowerUps()
+	public void TheCloudSaveEvery30SecondsRestoresMoneyLevelsAndPowerUpsInAnotherCulture()
 	{
 		string device = Play.NewDevice();
-		Play.Login(device);
-		Soldi.soldi = 1000;
+		Play.Login(device, "it-IT");
+		Soldi.soldi = 1000.5;
 		Play.Run("tap Giocatore2 LevelUp", "tap PowerUp1 CompraPotenziamento", "wait 31");
 		double soldi = Soldi.soldi;
 
-		Play.Login(device);
+		Play.Login(device, "en-US");
 
 		Assert.Contains("(existing account)", Play.log.ToString());
 		Assert.InRange(Soldi.soldi, 840, soldi);
+		Assert.Equal(DateTime.Now, SaveGameManager.dataultimoaccesso, TimeSpan.FromMinutes(1));
 		Assert.Equal(1, AtletaData.objectList["2"].LivelloAtleta);
 		Assert.Equal(3, AtletaData.objectList["1"].AtletaBonusPowerUp);
 		Assert.Equal(3, PowerUpData.objectList["1"].BonusPowerUp);
 		Assert.Equal(3, PowerUpData.objectList["1"].PotenzaPowerUp);
+	}
+
+	[Fact]
+	public void ATrophyBonusPastAThousandMillionIsRestored()
+	{
+		string device = Play.NewDevice();
+		Play.Login(device);
+		Soldi.soldi = 1e40;
+		Play.Run("tap Soldi CambiaMoltiplicatoreAcquisti", "tap Soldi CambiaMoltiplicatoreAcquisti");
+		Play.Run(Enumerable.Repeat("tap Giocatore1 LevelUp", 12).ToArray());
+		Play.Run("wait 31");
+
+		Play.Login(device);
+
+		Assert.Equal(1201, AtletaData.objectList["1"].LivelloAtleta);
+		Assert.Equal(2 * 2 * 2 * 2 * 2 * 2 * 3 * 3 * 3 * 3 * MathF.Pow(4, 9), AtletaData.objectList["1"].AtletaBonusTrofeo);
 	}
 
 	[Fact]
@@ -57,7 +76,7 @@ public class SaveTests
 		string device = Play.NewDevice();
 		Play.Login(device);
 		Play.Run("tap GestioneTutorial ChiudiTutorial", "wait 31");
-		Play.EditSave("dataultimoaccesso", "" + DateTime.Now.AddMinutes(-5));
+		Play.EditSave("dataultimoaccesso", DateTime.Now.AddMinutes(-5).ToString(CultureInfo.InvariantCulture));
 
 		Play.Login(device);
 		string screen = Play.Run("show GestoreWelcomeBack", "show GiocoHandler");

@@ -67,9 +67,9 @@ public class StartTests
 	}
 
 	[Fact]
-	public void TheGameTablesFillEveryKindOfData()
+	public void TheGameTablesFillEveryKindOfDataOnACommaDecimalDevice()
 	{
-		Play.Login(Play.NewDevice());
+		Play.Login(Play.NewDevice(), "it-IT");
 
 		Assert.Equal(3, AtletaData.objectList.Count);
 		Assert.Equal(1.15f, AtletaData.objectList["2"].CoefficenteAtleta);
