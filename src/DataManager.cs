@@ -265,7 +265,7 @@ public class DataManager : MonoBehaviour
 
 
 		getAtletiData (dict);
-		getUpdateData (dict);
+		getPowerUpData (dict);
         getTrofeiData (dict);
 		getInAppData(dict);
 		getTestoSoldiData (dict);
@@ -352,7 +352,7 @@ public class DataManager : MonoBehaviour
     /// Fills PowerUpData from the "powerups" table with the same quoted-string row format as
     /// getAtletiData.
     /// </summary>
-    public void getUpdateData(Dictionary<string, string> dict)
+    public void getPowerUpData(Dictionary<string, string> dict)
 	{
 
 
