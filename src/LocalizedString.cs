@@ -121,35 +121,35 @@ public class LocalizedString {
 				
 				if(wordAndText.Length == 2)
 				{
-					string val = wordAndText[0].Trim(new char[] {' ', '\"'} );
-					string key = wordAndText[1].Trim(new char[] {' ', '\"'} );
+					string key = wordAndText[0].Trim(new char[] {' ', '\"'} );
+					string val = wordAndText[1].Trim(new char[] {' ', '\"'} );
 					
 					//** Replace "\n" with '\n'
-					key = key.Replace("\\n", "\n");
+					val = val.Replace("\\n", "\n");
 					
-					if (val != null && key != null && val != string.Empty)
+					if (key != null && val != null && key != string.Empty)
 					{
 						// On duplicate keys, the first one read is kept.
-						if (!textTable.ContainsKey(val))		
-							textTable.Add(val, key);
+						if (!textTable.ContainsKey(key))		
+							textTable.Add(key, val);
 					}
 				}
 				else
 				{
-					string val = wordAndText[0].Trim(new char[] {' ', '\"'} ); 
+					string key = wordAndText[0].Trim(new char[] {' ', '\"'} ); 
 					// An empty translation falls back to column 2, which is the "en" column.
-					string key = wordAndText[language_ID].Trim(new char[] {' ', '\"'} );
+					string val = wordAndText[language_ID].Trim(new char[] {' ', '\"'} );
 					
-					if(key == string.Empty)
-						key = wordAndText[2].Trim(new char[] {' ', '\"'} );
+					if(val == string.Empty)
+						val = wordAndText[2].Trim(new char[] {' ', '\"'} );
 					
 					//*** Replace "\n" with '\n'
-					key = key.Replace("\\n", "\n");
+					val = val.Replace("\\n", "\n");
 					
-					if (val != null && key != null && val != string.Empty)
+					if (key != null && val != null && key != string.Empty)
 					{
-						if (!textTable.ContainsKey(val))		
-							textTable.Add(val, key);
+						if (!textTable.ContainsKey(key))		
+							textTable.Add(key, val);
 					}
 				}
 			}
