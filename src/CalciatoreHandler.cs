@@ -400,7 +400,7 @@ public class CalciatoreHandler : MonoBehaviour
 				// The level bar fills across the range between the previous trophy limit and the
 				// next one. For example, at level 10 with a previous limit of 0 and a next limit
 				// of 25, it fills to 10/25 = 0.4.
-				levelFiller.fillAmount = 0 + (float)(_data.LivelloAtleta - limitelivelloFillerVecchio) / (limitelivelloFiller - limitelivelloFillerVecchio);
+				levelFiller.fillAmount = 0 + (_data.LivelloAtleta - limitelivelloFillerVecchio) / (limitelivelloFiller - limitelivelloFillerVecchio);
 		
 				// These shared multipliers are also factors of the payout product, so a zero is
 				// turned into 1 here.
@@ -525,7 +525,7 @@ public class CalciatoreHandler : MonoBehaviour
 			_data.LivelloAtleta = _data.LivelloAtleta + 1;
 			livelloAtleta = _data.LivelloAtleta;
 
-			levelFiller.fillAmount = 0 + (float)(_data.LivelloAtleta - limitelivelloFillerVecchio) / (limitelivelloFiller - limitelivelloFillerVecchio);
+			levelFiller.fillAmount = 0 + (_data.LivelloAtleta - limitelivelloFillerVecchio) / (limitelivelloFiller - limitelivelloFillerVecchio);
 
 			// Trophies are matched to the athlete by the same _ID. Five ordered thresholds are
 			// checked against the exact new level. Each hit multiplies the earnings bonus and the
@@ -733,7 +733,7 @@ public class CalciatoreHandler : MonoBehaviour
 
 								livelloAtleta = _data.LivelloAtleta;
 
-								levelFiller.fillAmount = 0 + (float)(_data.LivelloAtleta - limitelivelloFillerVecchio) / (limitelivelloFiller - limitelivelloFillerVecchio);
+								levelFiller.fillAmount = 0 + (_data.LivelloAtleta - limitelivelloFillerVecchio) / (limitelivelloFiller - limitelivelloFillerVecchio);
 								foreach (GameObject a in TrofeiHandler.Instance.ListaTrofei)
 								{
 										if (a.GetComponent<GestoreTrofeiLivelli>()._data._ID == _data._ID)
@@ -909,7 +909,7 @@ public class CalciatoreHandler : MonoBehaviour
 
 								livelloAtleta = _data.LivelloAtleta;
 
-								levelFiller.fillAmount = 0 + (float)(_data.LivelloAtleta - limitelivelloFillerVecchio) / (limitelivelloFiller - limitelivelloFillerVecchio);
+								levelFiller.fillAmount = 0 + (_data.LivelloAtleta - limitelivelloFillerVecchio) / (limitelivelloFiller - limitelivelloFillerVecchio);
 
 								foreach (GameObject a in TrofeiHandler.Instance.ListaTrofei)
 								{

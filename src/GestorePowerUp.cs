@@ -184,7 +184,7 @@ public class GestorePowerUp : MonoBehaviour {
 					{
 						 // The cost is divided by that entry's power so it reads as a short number
 						 // followed by a unit name.
-						 costodavisualizzare =  Costo/Mathf.Pow(10,(float)cifra.potenzaDivisione);	
+						 costodavisualizzare =  Costo/Mathf.Pow(10,cifra.potenzaDivisione);	
 						 TestoCosto.text = "- "+costodavisualizzare.ToString("F0") + " " + cifra.nomeMisura+"$";
 					}
 					else

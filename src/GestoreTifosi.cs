@@ -127,7 +127,7 @@ public class GestoreTifosi : MonoBehaviour {
 				{
 					 // Scales the cost by the matching unit's power, and " Fans" marks the
 					 // currency.
-					 costoTifosidavisualizzare =  CostoTifosi/Mathf.Pow(10,(float)cifra.potenzaDivisione);	
+					 costoTifosidavisualizzare =  CostoTifosi/Mathf.Pow(10,cifra.potenzaDivisione);	
 					 TestoCosto.text = costoTifosidavisualizzare.ToString("F0") + " "  + cifra.nomeMisura + " Fans";
 				}
 				else
