@@ -679,15 +679,13 @@ public class DataManager : MonoBehaviour
 	/// </summary>
 	public static string comprimijsonString (string baseString)
 	{
-		string jsonString = baseString;
-
 		MemoryStream output = new MemoryStream ();
 		// The zip stream has to be disposed before ToArray so the entry and central directory are
 		// written; reading the buffer inside the using block would give an incomplete archive.
 		using (ZipOutputStream zip = new ZipOutputStream (output))
 		{
 			zip.PutNextEntry ("replay");
-			byte[] buffer = System.Text.Encoding.UTF8.GetBytes (jsonString);
+			byte[] buffer = System.Text.Encoding.UTF8.GetBytes (baseString);
 			zip.Write (buffer, 0, buffer.Length);
 		}
 		
@@ -714,8 +712,7 @@ public class DataManager : MonoBehaviour
 	{
 		string jsonString = string.Empty;
 		
-		string inString = baseString;
-		byte[] zipbuffer = System.Convert.FromBase64String (inString);
+		byte[] zipbuffer = System.Convert.FromBase64String (baseString);
 		
 		
 		MemoryStream input = new MemoryStream (zipbuffer);
@@ -736,9 +733,7 @@ public class DataManager : MonoBehaviour
 					
 					StreamReader reader = new StreamReader (output);
 					
-					string outString = reader.ReadToEnd ();
-					
-					jsonString = outString;
+					jsonString = reader.ReadToEnd ();
 					
 				}
 			}

@@ -168,8 +168,7 @@ public class LocalizedString {
 		{
 			if(textTable.ContainsKey(key))
 			{
-				string s = (string)textTable[key];		
-				return s;
+				return (string)textTable[key];
 			}
 			else
 			{
