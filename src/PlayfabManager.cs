@@ -143,17 +143,15 @@ public class PlayfabManager : MonoBehaviour {
 		});
 	}
 
-	public void loadTitleDatas(List<string> key,string callbackMethod="")
+	public void loadTitleDatas(List<string> keys,string callbackMethod="")
 	{
 		var request = new GetTitleDataRequest ();
-		request.Keys = key;
+		request.Keys = keys;
 		PlayFabClientAPI.GetTitleData (request, result => {
-			var data = result.Data;
-
 			// With an empty name the results are dropped; otherwise the data dictionary is passed
 			// by method name to DataManager.
 			if(callbackMethod != string.Empty)
-				DataManager.Instance.SendMessage(callbackMethod,data);
+				DataManager.Instance.SendMessage(callbackMethod,result.Data);
 
 		}, error => {
 			Debug.Log("error");
