@@ -74,7 +74,7 @@ public class CalciatoreHandler : MonoBehaviour
 
 		void Start () 
 		{
-				AnimazioneFiller.gameObject.transform.localScale = new Vector3(0,0,0);
+				AnimazioneFiller.gameObject.transform.localScale = Vector3.zero;
 				
 				
 				// The payout is a product of every multiplier. A single factor of zero wipes it

@@ -24,7 +24,7 @@ public class GiocoHandler : MonoBehaviour
 		foreach( AtletaData atleta in AtletaData.objectList.Values)
 		{		
 				
-			GameObject calciatore = Instantiate(CalciatorePrefab, new Vector3(0, 0, 0), Quaternion.identity) as GameObject;
+			GameObject calciatore = Instantiate(CalciatorePrefab, Vector3.zero, Quaternion.identity) as GameObject;
 			
 			calciatore.transform.parent = _Grid.transform;
 			calciatore.transform.localScale = new Vector3(1, 1, 1);
@@ -52,7 +52,7 @@ public class GiocoHandler : MonoBehaviour
 		{
 			// Zero scale hides the grid without deactivating it, so the rows keep running their
 			// scripts.
-			_Grid.gameObject.transform.localScale=new Vector3(0,0,0);
+			_Grid.gameObject.transform.localScale=Vector3.zero;
 		}
 		else
 		{

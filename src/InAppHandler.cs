@@ -21,7 +21,7 @@ public class InAppHandler : MonoBehaviour
 		foreach( InAppData Inapp in InAppData.objectList.Values)
 		{		
 				
-			GameObject item = Instantiate(InappPrefab, new Vector3(0, 0, 0), Quaternion.identity) as GameObject;
+			GameObject item = Instantiate(InappPrefab, Vector3.zero, Quaternion.identity) as GameObject;
 			
 			item.transform.parent = _GridShop.transform;
 			item.transform.localScale = new Vector3(1, 1, 1);

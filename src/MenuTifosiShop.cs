@@ -23,15 +23,15 @@ public class MenuTifosiShop : MonoBehaviour {
 	public void ApriTifosi()
 	{
 		// Zero scale hides a panel but keeps its GameObject active.
-		_PannelloShop.gameObject.transform.localScale = new Vector3(0, 0, 0);
+		_PannelloShop.gameObject.transform.localScale = Vector3.zero;
 		_PannelloTifosi.gameObject.transform.localScale = new Vector3(1, 1, 1);
-		_MenuTifosi.gameObject.transform.localScale = new Vector3(0,0, 0);
+		_MenuTifosi.gameObject.transform.localScale = Vector3.zero;
 	}
 
 	public void ApriShop()
 	{
 		_PannelloShop.gameObject.transform.localScale = new Vector3(1, 1, 1);
-		_PannelloTifosi.gameObject.transform.localScale = new Vector3(0, 0, 0);
-		_MenuTifosi.gameObject.transform.localScale = new Vector3(0,0, 0);
+		_PannelloTifosi.gameObject.transform.localScale = Vector3.zero;
+		_MenuTifosi.gameObject.transform.localScale = Vector3.zero;
 	}
 }

@@ -25,16 +25,16 @@ public class MenupowerUp : MonoBehaviour {
 	public void ApriPowerUps()
 	{
 		// Zero scale hides a panel but keeps its GameObject active.
-		_PannelloTrofei.gameObject.transform.localScale = new Vector3(0, 0, 0);
+		_PannelloTrofei.gameObject.transform.localScale = Vector3.zero;
 		_PannelloPowerup.gameObject.transform.localScale = new Vector3(1, 1, 1);
-		_Menupowerup.gameObject.transform.localScale = new Vector3(0, 0, 0);
+		_Menupowerup.gameObject.transform.localScale = Vector3.zero;
 
 	}
 
 	public void ApriTrofei()
 	{
 		_PannelloTrofei.gameObject.transform.localScale = new Vector3(1, 1, 1);
-		_PannelloPowerup.gameObject.transform.localScale = new Vector3(0, 0, 0);
-		_Menupowerup.gameObject.transform.localScale = new Vector3(0, 0, 0);
+		_PannelloPowerup.gameObject.transform.localScale = Vector3.zero;
+		_Menupowerup.gameObject.transform.localScale = Vector3.zero;
 	}
 }

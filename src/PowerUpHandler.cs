@@ -34,7 +34,7 @@ public class PowerUpHandler : MonoBehaviour
 	/// </summary>
 	public static GameObject CreaRiga(GameObject prefab, UIGrid grid, UIScrollView scroll, string nome)
 	{
-		GameObject item = Instantiate(prefab, new Vector3(0, 0, 0), Quaternion.identity) as GameObject;
+		GameObject item = Instantiate(prefab, Vector3.zero, Quaternion.identity) as GameObject;
 
 		item.transform.parent = grid.transform;
 		item.transform.localScale = new Vector3(1, 1, 1);
